@@ -321,6 +321,10 @@ public class MainGameUI : MonoBehaviour
 
 	private void Update()
 	{
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			this.onEscClick();
+		}
 		if (Player.gameState == Constant.State_Normal && !Player.isSleep)
 		{
 			this.showTime();

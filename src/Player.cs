@@ -214,7 +214,7 @@ public class Player : MonoBehaviour
 				}
 				if (isActive)
 					GetComponentInChildren<MeshRenderer> ().enabled = (visible);
-			} else if (isActive)
+			} else if (isActive && !powerup_invisible)
 				GetComponentInChildren<MeshRenderer> ().enabled = (true);
 		}
 		powerupControl ();

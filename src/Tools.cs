@@ -7,6 +7,7 @@ public class Tools : MonoBehaviour
 				// foreach over a Transform visits direct children only.
 				foreach(Transform child in obj.transform)
 				{
+						child.gameObject.SetActive(state);
 				}
 		}
 }
