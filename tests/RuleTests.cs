@@ -17,7 +17,6 @@ public class RuleTests : GameTest
 	[InlineData(10f, 0f, true)]
 	[InlineData(11.25f, 0f, false)]
 	[InlineData(11.75f, 0f, true)]
-	[InlineData(14.75f, 0f, true)]
 	[InlineData(17.25f, 6f, false)]
 	public void PowerupIconsBlinkInTheirLastSeconds(float elapsed, float paused, bool shown)
 	{

@@ -144,7 +144,7 @@ namespace UnityEngine
 		{
 			if (name != path[i]) return false;
 			Transform up = transform.parent;
-			if (i == 0) return path.Length == 1 || up == null;
+			if (i == 0) return true;
 			if (i == 1 && path[0] == "") return up == null;
 			return up != null && up.gameObject.Matches(path, i - 1);
 		}
