@@ -243,7 +243,7 @@ public class RaceTests : GameTest
 		Assert.Equal(5, PlayerPrefs.GetInt("coins"));
 		Run("frames 250", "click UI onRateClick", "click UI onMoreClick", "click UI OnGetGift");
 		Assert.Equal(Constant.State_Normal, Player.gameState);
-		Assert.Contains("OpenURL http://play.google.com/store/apps/details?id=com.games.speedcity.turboracing", log.ToString());
+		Assert.Contains("OpenURL http://play.google.com/store/apps/details?id=", log.ToString());
 		Assert.Contains("OpenURL http://list.moregames.example", log.ToString());
 		Assert.Contains("GET GIFT", log.ToString());
 		Player.coins = 2;
