@@ -63,20 +63,23 @@ public static class Program
 		for (int i = 0; i < count && !Engine.quit; i++) Engine.Frame();
 	}
 
-	/// <summary>What the screen shows, or one object's place, state and children.</summary>
+	/// <summary>What the screen shows, or one object's place, rotation, state, renderer, sound and children.</summary>
 	static void Show(string name, TextWriter output)
 	{
 		if (name != "")
 		{
 			GameObject o = Engine.objects.Find(g => g.name == name);
 			if (o == null) output.WriteLine("no such object");
-			else output.WriteLine(name + " at " + o.transform.position + (o.activeInHierarchy ? " active" : " inactive")
+			else output.WriteLine(name + " at " + o.transform.position + " rotation " + o.transform.rotation + (o.activeInHierarchy ? " active" : " inactive")
+				+ (o.renderer == null ? "" : o.renderer.enabled ? ", renderer on" : ", renderer off")
+				+ (o.audio == null ? "" : (o.audio.isPlaying ? ", sound playing" : ", sound stopped") + (o.audio.mute ? " muted" : ""))
 				+ ", children: " + string.Join(", ", o.transform.Cast<Transform>().Select(t => t.name)));
 			return;
 		}
 		foreach (GameObject o in Engine.objects.Where(g => g.activeInHierarchy))
 		{
 			if (o.GetComponent<UILabel>() != null) output.WriteLine(o.name + ": " + o.GetComponent<UILabel>().text);
+			if (o.GetComponent<GUIText>() != null) output.WriteLine(o.name + ": " + o.GetComponent<GUIText>().text);
 			if (o.GetComponent<UIFilledSprite>() != null) output.WriteLine(o.name + ": fill " + o.GetComponent<UIFilledSprite>().fillAmount.ToString("0.00"));
 		}
 		foreach (string drawn in Engine.guiDrawn) output.WriteLine(drawn);

@@ -59,10 +59,11 @@ public static class Scenes
 	}
 
 	// Main_music comes first, as Main_RoadManager's Start uses the instance that its Start sets.
+	// The music sources of scenes 0 and 1 play on awake; the scripts stop them when sound is off.
 	static void MainMenu()
 	{
 		GameObject music = Make("Main_music");
-		Add<AudioSource>(music);
+		Add<AudioSource>(music).Play();
 		Add<Main_music>(music);
 		Main_RoadManager roads = Add<Main_RoadManager>(Make("Main_RoadManager"));
 		roads.M_Road_1 = Make("M_Road_1", null, 0, 0, 300);
@@ -79,7 +80,7 @@ public static class Scenes
 		select.nameLabel = Label("CarName", ui);
 		select.stateLabel = Label("CarState", ui);
 		GameObject music = Make("SelectedMusic");
-		Add<AudioSource>(music);
+		Add<AudioSource>(music).Play();
 		Add<SelectedMusic>(music);
 	}
 

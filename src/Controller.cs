@@ -42,7 +42,8 @@ public class Controller : MonoBehaviour {
 				{
 					Sounds.instance.AccSoundStop();
 					Player.isAcc = false;
-					if (Player.ratio >1.015f)Player.ratio-=0.015f*Player.aSpeed;				
+					if (Player.ratio >1.015f)Player.ratio-=0.015f*Player.aSpeed;
+					else Player.ratio = 1;
 				}
 				
 				if (Input.GetKey(KeyCode.LeftArrow))

@@ -229,7 +229,7 @@ public class MainGameUI : MonoBehaviour
 
 	private void onSoundClick()
 	{
-		Sounds.isSoundPlay = !Sounds.isSoundPlay;
+		SoundsManager.isSoundPlay = !SoundsManager.isSoundPlay;
 		string text;
 		// A missing key is treated as sound on, matching Start, so the first click writes "False".
 		if (!PlayerPrefs.HasKey("sound"))

@@ -151,6 +151,7 @@ public class Player : MonoBehaviour
 		time = 0;
 		life = int.Parse (carData.life);
 		coins = 0;
+		items = 0;
 		ItemManager.ItemId = 0;
 		powerup_invincible = false;
 		powerup_megnet = false;

@@ -22,7 +22,7 @@ public abstract class GameTest
 		PaymentSDK.getInstance.answerPaid = false;
 		CarShower.selecetIndex = 1;
 		Pause.isEnabled = Player.isSleep = Player.invincible = Player.powerup_transf = false;
-		Controller.isControlAble = true;
+		Controller.isControlAble = SoundsManager.isSoundPlay = true;
 		Player.powerupTime_transf = Player.coins = 0;
 	}
 

@@ -31,11 +31,12 @@ public class MenuTests : GameTest
 	public void CarSelectShowsCoinsTheCarAndPlaysMusic()
 	{
 		Run("load 1");
+		Assert.True(Find("SelectedMusic").audio.isPlaying);
 		PlayerPrefs.SetInt("coins", 300);
-		PlayerPrefs.SetString("sound", "True");
+		PlayerPrefs.SetString("sound", "False");
 		string screen = Run("load 1", "frames 1", "show");
 		Assert.Contains("CoinLabel: 300\nCarName: car1\nCarState: unlocked", screen);
-		Assert.True(Find("SelectedMusic").audio.isPlaying);
+		Assert.False(Find("SelectedMusic").audio.isPlaying);
 	}
 
 	[Fact]

@@ -90,11 +90,12 @@ public class RaceTests : GameTest
 	public void PoliceChasesPastFiveHundredAndSoundsItsSiren()
 	{
 		Race();
+		Run("frames 30 UpArrow", "frames 60");
 		Transform police = Find("Police").transform;
-		PlayerAt(20, 2000);
+		Transform player = PlayerAt(20, 2000);
 		police.position = new Vector3(0, 3, 1940);
 		Run("frames 1");
-		Assert.True(police.position.x > 0 && police.position.z > 1940);
+		Assert.True(police.position.x > 0 && player.position.z - police.position.z < 60);
 		Assert.True(Find("/Sounds/police").audio.isPlaying);
 		PlayerAt(20, 3000);
 		Run("frames 1");
@@ -119,7 +120,7 @@ public class RaceTests : GameTest
 		Assert.True(Player.isSleep && Find("Coin0").GetComponent<Move>().isSleep);
 		var mesh = Find("moto").GetComponent<MeshRenderer>();
 		Assert.Contains(false, Enumerable.Range(0, 8).Select(i => { Run("frames 1"); return mesh.enabled; }).ToArray());
-		Run("frames 115");
+		Run("frames 112");
 		Assert.Equal(1, player.position.x);
 		Assert.InRange(player.position.z - Find("Police").transform.position.z, 95, 105);
 		Assert.False(Find("Coin0").GetComponent<Move>().isSleep);
@@ -219,7 +220,8 @@ public class RaceTests : GameTest
 	public void SoundSwitchFlipsThePreferenceButtonAndSounds()
 	{
 		Race();
-		Run("click UI onSoundClick");
+		Run("click UI onSoundClick", "click SoundsManager Run_Sound");
+		Assert.False(SoundsManager.instance.Run.isPlaying);
 		Assert.Equal("False", PlayerPrefs.GetString("sound"));
 		Assert.Null(Find("Background"));
 		Assert.NotNull(Find("SlicedSprite"));
@@ -238,8 +240,10 @@ public class RaceTests : GameTest
 	{
 		Race();
 		Player.coins = 5;
+		Player.items = 3;
 		Run("click UI onAgainClick");
 		Assert.Equal(Constant.State_Ready, Player.gameState);
+		Assert.Equal(0, Player.getCurScore());
 		Assert.Equal(5, PlayerPrefs.GetInt("coins"));
 		Run("frames 250", "click UI onRateClick", "click UI onMoreClick", "click UI OnGetGift");
 		Assert.Equal(Constant.State_Normal, Player.gameState);

@@ -51,6 +51,11 @@ namespace UnityEngine
 
 		public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
 
+		public override string ToString()
+		{
+			return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2}, {3:F2})", x, y, z, w);
+		}
+
 		/// <summary>Degrees about z, then x, then y, as the engine composes them.</summary>
 		public static Quaternion Euler(float x, float y, float z)
 		{
