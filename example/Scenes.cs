@@ -58,7 +58,6 @@ public static class Scenes
 		return Add<UIFilledSprite>(Make(name, parent));
 	}
 
-	// Main_music comes first, as Main_RoadManager's Start uses the instance that its Start sets.
 	// The music sources of scenes 0 and 1 play on awake; the scripts stop them when sound is off.
 	static void MainMenu()
 	{

@@ -24,6 +24,7 @@ public class GoldSprite : MonoBehaviour {
 		guiTexture.pixelInset = new Rect(vC.x,vC.y,widthNem,heightNum);
 		if(_color.a >= 1)alphaNum = -1;
 		_color.a +=0.03f*alphaNum;
+		guiTexture.color = _color;
 		float distance = Vector2.Distance(vA,vB);
 		if(distance < 5)
 		{

@@ -5,11 +5,11 @@ public class Main_music : MonoBehaviour {
 	public static Main_music instance_m;
 	void Awake(){
 		Main_bg = gameObject.audio;
+		instance_m = this;
 		Debug.Log ("main_music======" + PlayerPrefs.GetString ("sound"));
 	}
 	// Use this for initialization
 	void Start () {
-		instance_m = this;
 		SetSound ();
 	}
 	/// <summary>

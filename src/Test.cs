@@ -16,7 +16,7 @@ public class Test : MonoBehaviour
 				_gameObejct = gameObject;
 		}
 	
-		private void OnTriggerEnter (Collider other)
+		private IEnumerator OnTriggerEnter (Collider other)
 		{
 				//防止碰撞处理顺序问题导致的触发了武装车门碰撞
 				if (other.gameObject.tag == "Player") {
@@ -30,14 +30,14 @@ public class Test : MonoBehaviour
 								Player.life--;
 								Pause.Begin ();
 								for (int i = 0; i < 360; i += 8) {
-										Controller.Wait (0.01f);
+										yield return new WaitForSeconds (0.01f);
 										other.gameObject.transform.rotation = Quaternion.AngleAxis (i * flag, new Vector3 (0, 1, 0));
 										float tempX = other.gameObject.transform.position.x + 0.1f * flag;
 										float tempZ = other.gameObject.transform.position.z + 0.25f;
 										other.gameObject.transform.position = new Vector3 (tempX, other.gameObject.transform.position.y, tempZ);
 								}
 								other.gameObject.transform.rotation = Quaternion.identity;
-								return;
+								yield break;
 						}
 			
 						// A life is lost only with no protection flag set. With only invincible or
@@ -51,11 +51,11 @@ public class Test : MonoBehaviour
 								// Runs after the coroutine's first step, which stops at its first
 								// yield.
 								_gameObejct.GetComponent<Move> ().isSleep = true;
-								return;
+								yield break;
 						} else if (Player.powerup_invincible) {
 								// The invincible jeep knocks the car away without losing a life.
 								StartCoroutine (collideAnimation (other.gameObject, _gameObejct));
-								return;
+								yield break;
 						}
 			
 				} else if (checkIsEnemy (other.gameObject)) {

@@ -130,6 +130,8 @@ public class RaceTests : GameTest
 		Find("Police").transform.position = player.position;
 		Run("frames 1");
 		Assert.Equal(1, Player.life);
+		Run("frames 5");
+		Assert.NotEqual(0, player.rotation.y);
 	}
 
 	[Fact]
