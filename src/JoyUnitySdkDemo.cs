@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -39,156 +38,87 @@ public class JoyUnitySdkDemo : MonoBehaviour
 
 	/// <summary>
 	/// Rebuilt every frame; each Button returns true only on the frame it is clicked. Half widths
-	/// use integer division before the cast, so an odd width such as 721 gives 360-pixel buttons.
+	/// use integer division, so an odd width such as 721 gives 360-pixel buttons.
 	/// </summary>
 	private void OnGUI()
 	{
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		if (GUILayout.Button("do ChargeIndex 1", new GUILayoutOption[]
-		{
-			GUILayout.Height(80f),
-			GUILayout.Width((float)(Screen.width / 2))
-		}))
+		GUILayout.BeginHorizontal();
+		if (GUILayout.Button("do ChargeIndex 1", GUILayout.Height(80f), GUILayout.Width(Screen.width / 2)))
 		{
 			PaymentSDK.getInstance.doCharge(1);
 		}
-		if (GUILayout.Button("do ChargeIndex 2", new GUILayoutOption[]
-		{
-			GUILayout.Height(80f),
-			GUILayout.Width((float)(Screen.width / 2))
-		}))
+		if (GUILayout.Button("do ChargeIndex 2", GUILayout.Height(80f), GUILayout.Width(Screen.width / 2)))
 		{
 			PaymentSDK.getInstance.doCharge(2);
 		}
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+		GUILayout.BeginHorizontal();
 		// Button is evaluated before the SDK check, so it is always drawn and the check runs only
 		// on click. Swapping the operands would hide the button and shift the layout.
-		if (GUILayout.Button("start moregame", new GUILayoutOption[]
-		{
-			GUILayout.Height(80f),
-			GUILayout.Width((float)(Screen.width / 2))
-		}) && PaymentSDK.getInstance.haveMoreGame())
+		if (GUILayout.Button("start moregame", GUILayout.Height(80f), GUILayout.Width(Screen.width / 2)) && PaymentSDK.getInstance.haveMoreGame())
 		{
 			PaymentSDK.getInstance.startMoreGame();
 		}
-		if (GUILayout.Button("start share", new GUILayoutOption[]
-		{
-			GUILayout.Height(80f),
-			GUILayout.Width((float)(Screen.width / 2))
-		}))
+		if (GUILayout.Button("start share", GUILayout.Height(80f), GUILayout.Width(Screen.width / 2)))
 		{
 			PaymentSDK.getInstance.startShare("this your title", "this is your content", string.Empty);
 		}
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		if (GUILayout.Button("gift ExchangeGift", new GUILayoutOption[]
-		{
-			GUILayout.Height(80f),
-			GUILayout.Width((float)(Screen.width / 2))
-		}) && PaymentSDK.getInstance.haveGift())
+		GUILayout.BeginHorizontal();
+		if (GUILayout.Button("gift ExchangeGift", GUILayout.Height(80f), GUILayout.Width(Screen.width / 2)) && PaymentSDK.getInstance.haveGift())
 		{
 			PaymentSDK.getInstance.startExchangeGift(3);
 		}
-		if (GUILayout.Button("gift GetFreeKey", new GUILayoutOption[]
-		{
-			GUILayout.Height(80f),
-			GUILayout.Width((float)(Screen.width / 2))
-		}) && PaymentSDK.getInstance.haveGift())
+		if (GUILayout.Button("gift GetFreeKey", GUILayout.Height(80f), GUILayout.Width(Screen.width / 2)) && PaymentSDK.getInstance.haveGift())
 		{
 			PaymentSDK.getInstance.startGetFreeKey(4);
 		}
 		GUILayout.EndHorizontal();
-		if (GUILayout.Button("exit game", new GUILayoutOption[]
-		{
-			GUILayout.Height(80f),
-			GUILayout.Width((float)Screen.width)
-		}))
+		if (GUILayout.Button("exit game", GUILayout.Height(80f), GUILayout.Width(Screen.width)))
 		{
 			PaymentSDK.getInstance.exitGame();
 		}
-		GUILayout.Label("isMusic : " + this.isMusic, new GUILayoutOption[0]);
-		GUILayout.Label("result : " + this.resultStr, new GUILayoutOption[0]);
-		GUILayout.Label("Interstitial Ad", new GUILayoutOption[]
-		{
-			GUILayout.Height(30f)
-		});
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		if (GUILayout.Button("Show 'gamestart' Ad", new GUILayoutOption[]
-		{
-			GUILayout.Height(80f),
-			GUILayout.Width((float)(Screen.width / 2))
-		}))
+		GUILayout.Label("isMusic : " + this.isMusic);
+		GUILayout.Label("result : " + this.resultStr);
+		GUILayout.Label("Interstitial Ad", GUILayout.Height(30f));
+		GUILayout.BeginHorizontal();
+		if (GUILayout.Button("Show 'gamestart' Ad", GUILayout.Height(80f), GUILayout.Width(Screen.width / 2)))
 		{
 			Adunion4Unity.Instance.showInterstitialAd("gamestart");
 		}
-		if (GUILayout.Button("Show 'gamepause' Ad", new GUILayoutOption[]
-		{
-			GUILayout.Height(80f),
-			GUILayout.Width((float)(Screen.width / 2))
-		}))
+		if (GUILayout.Button("Show 'gamepause' Ad", GUILayout.Height(80f), GUILayout.Width(Screen.width / 2)))
 		{
 			Adunion4Unity.Instance.showInterstitialAd("gamepause");
 		}
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		if (GUILayout.Button("Show game gift", new GUILayoutOption[]
-		{
-			GUILayout.Height(80f),
-			GUILayout.Width((float)(Screen.width / 2))
-		}))
+		GUILayout.BeginHorizontal();
+		if (GUILayout.Button("Show game gift", GUILayout.Height(80f), GUILayout.Width(Screen.width / 2)))
 		{
 			Adunion4Unity.Instance.showInterstitialAd("gamegift");
 		}
-		if (GUILayout.Button("Show 'gameexit' Ad", new GUILayoutOption[]
-		{
-			GUILayout.Height(80f),
-			GUILayout.Width((float)(Screen.width / 2))
-		}))
+		if (GUILayout.Button("Show 'gameexit' Ad", GUILayout.Height(80f), GUILayout.Width(Screen.width / 2)))
 		{
 			Adunion4Unity.Instance.showInterstitialAd("gameexit");
 		}
 		GUILayout.EndHorizontal();
-		GUILayout.Label("Banner Ad", new GUILayoutOption[]
-		{
-			GUILayout.Height(30f)
-		});
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		if (GUILayout.Button("Show Banner Ad", new GUILayoutOption[]
-		{
-			GUILayout.Height(80f),
-			GUILayout.Width((float)(Screen.width / 2))
-		}))
+		GUILayout.Label("Banner Ad", GUILayout.Height(30f));
+		GUILayout.BeginHorizontal();
+		if (GUILayout.Button("Show Banner Ad", GUILayout.Height(80f), GUILayout.Width(Screen.width / 2)))
 		{
 			Adunion4Unity.Instance.showBannerAd(7);
 		}
-		if (GUILayout.Button("Close Banner Ad", new GUILayoutOption[]
-		{
-			GUILayout.Height(80f),
-			GUILayout.Width((float)(Screen.width / 2))
-		}))
+		if (GUILayout.Button("Close Banner Ad", GUILayout.Height(80f), GUILayout.Width(Screen.width / 2)))
 		{
 			Adunion4Unity.Instance.closeBannerAd();
 		}
 		GUILayout.EndHorizontal();
-		GUILayout.Label("Link To", new GUILayoutOption[]
-		{
-			GUILayout.Height(30f)
-		});
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		if (GUILayout.Button("Link to 'moregame'", new GUILayoutOption[]
-		{
-			GUILayout.Height(80f),
-			GUILayout.Width((float)(Screen.width / 2))
-		}))
+		GUILayout.Label("Link To", GUILayout.Height(30f));
+		GUILayout.BeginHorizontal();
+		if (GUILayout.Button("Link to 'moregame'", GUILayout.Height(80f), GUILayout.Width(Screen.width / 2)))
 		{
 			Adunion4Unity.Instance.linkTo("moregame");
 		}
-		if (GUILayout.Button("Link to 'gamescore'", new GUILayoutOption[]
-		{
-			GUILayout.Height(80f),
-			GUILayout.Width((float)(Screen.width / 2))
-		}))
+		if (GUILayout.Button("Link to 'gamescore'", GUILayout.Height(80f), GUILayout.Width(Screen.width / 2)))
 		{
 			Adunion4Unity.Instance.linkTo("gamescore");
 		}
@@ -202,18 +132,7 @@ public class JoyUnitySdkDemo : MonoBehaviour
 	public void handleResult(string result)
 	{
 		Debug.Log(result);
-		string[] array = result.Split(new char[]
-		{
-			','
-		});
-		this.resultStr = string.Concat(new string[]
-		{
-			"  resultCode:",
-			array[0],
-			"  charge_index:",
-			array[1],
-			"  result:",
-			array[2]
-		});
+		string[] resultinfo = result.Split(',');
+		this.resultStr = "  resultCode:" + resultinfo[0] + "  charge_index:" + resultinfo[1] + "  result:" + resultinfo[2];
 	}
 }
