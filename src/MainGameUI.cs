@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -58,14 +57,14 @@ public class MainGameUI : MonoBehaviour
 		MainGameUI.instance = this;
 		// Scales from a 480x800 layout to the screen, one axis per step, keeping the other. A
 		// 720x1280 screen gives 1.5 by 1.6. Aspect is not preserved.
-		base.gameObject.transform.localScale = new Vector3((float)Screen.width / 480f, base.transform.localScale.y, base.transform.localScale.z);
-		base.gameObject.transform.localScale = new Vector3(base.transform.localScale.x, (float)Screen.height / 800f, base.transform.localScale.z);
+		transform.localScale = new Vector3(Screen.width / 480f, transform.localScale.y, transform.localScale.z);
+		transform.localScale = new Vector3(transform.localScale.x, Screen.height / 800f, transform.localScale.z);
 		Adunion4Unity.Instance.closeBannerAd();
 	}
 
 	private void Start()
 	{
-		this.life_Fill.fillAmount = (float)(3 - Player.life) * 0.333f;
+		this.life_Fill.fillAmount = (3 - Player.life) * 0.333f;
 		this.itemIcon1.SetActiveRecursively(false);
 		this.itemIcon2.SetActiveRecursively(false);
 		this.itemIcon3.SetActiveRecursively(false);
@@ -138,38 +137,14 @@ public class MainGameUI : MonoBehaviour
 		if (Player.gameState == Constant.State_Pause)
 		{
 			this.pausePanel.SetActiveRecursively(true);
-			iTween.MoveTo(this.pausePanel, iTween.Hash(new object[]
-			{
-				"islocal",
-				true,
-				"x",
-				0,
-				"time",
-				0.5f
-			}));
+			iTween.MoveTo(this.pausePanel, iTween.Hash("islocal", true, "x", 0, "time", 0.5f));
 		}
 		else if (Player.gameState == Constant.State_Gameover)
 		{
 			this.gameOverPanel.SetActiveRecursively(true);
-			iTween.MoveTo(this.gameOverPanel, iTween.Hash(new object[]
-			{
-				"islocal",
-				true,
-				"x",
-				0,
-				"time",
-				0.5f
-			}));
+			iTween.MoveTo(this.gameOverPanel, iTween.Hash("islocal", true, "x", 0, "time", 0.5f));
 		}
-		iTween.MoveTo(this.rankListPanel, iTween.Hash(new object[]
-		{
-			"islocal",
-			true,
-			"x",
-			480,
-			"time",
-			0.5f
-		}));
+		iTween.MoveTo(this.rankListPanel, iTween.Hash("islocal", true, "x", 480, "time", 0.5f));
 		this.rankListPanel.SetActiveRecursively(false);
 	}
 
@@ -181,37 +156,13 @@ public class MainGameUI : MonoBehaviour
 		this.rankListPanel.SetActiveRecursively(true);
 		if (Player.gameState == Constant.State_Pause)
 		{
-			iTween.MoveTo(this.pausePanel, iTween.Hash(new object[]
-			{
-				"islocal",
-				true,
-				"x",
-				-480,
-				"time",
-				0.5f
-			}));
+			iTween.MoveTo(this.pausePanel, iTween.Hash("islocal", true, "x", -480, "time", 0.5f));
 		}
 		else if (Player.gameState == Constant.State_Gameover)
 		{
-			iTween.MoveTo(this.gameOverPanel, iTween.Hash(new object[]
-			{
-				"islocal",
-				true,
-				"x",
-				-480,
-				"time",
-				0.5f
-			}));
+			iTween.MoveTo(this.gameOverPanel, iTween.Hash("islocal", true, "x", -480, "time", 0.5f));
 		}
-		iTween.MoveTo(this.rankListPanel, iTween.Hash(new object[]
-		{
-			"islocal",
-			true,
-			"x",
-			0,
-			"time",
-			0.5f
-		}));
+		iTween.MoveTo(this.rankListPanel, iTween.Hash("islocal", true, "x", 0, "time", 0.5f));
 	}
 
 	private void onPauseClick()
@@ -230,30 +181,30 @@ public class MainGameUI : MonoBehaviour
 	private void onSoundClick()
 	{
 		SoundsManager.isSoundPlay = !SoundsManager.isSoundPlay;
-		string text;
+		string sound;
 		// A missing key is treated as sound on, matching Start, so the first click writes "False".
 		if (!PlayerPrefs.HasKey("sound"))
 		{
 			PlayerPrefs.SetString("sound", "False");
-			text = "False";
+			sound = "False";
 		}
 		else if (PlayerPrefs.GetString("sound") == "True")
 		{
 			PlayerPrefs.SetString("sound", "False");
-			text = "False";
+			sound = "False";
 		}
 		else
 		{
 			PlayerPrefs.SetString("sound", "True");
-			text = "True";
+			sound = "True";
 		}
-		if (text == "True")
+		if (sound == "True")
 		{
 			ButtonSoundManger.instance.SetButtonSound();
 			GameObject.Find("Music_Button").transform.FindChild("Background").gameObject.active = true;
 			GameObject.Find("Music_Button").transform.FindChild("SlicedSprite").gameObject.active = false;
 		}
-		else if (text == "False")
+		else if (sound == "False")
 		{
 			ButtonSoundManger.instance.SetButtonSound();
 			GameObject.Find("Music_Button").transform.FindChild("SlicedSprite").gameObject.active = true;
@@ -338,21 +289,21 @@ public class MainGameUI : MonoBehaviour
 			// Gauge value is the ratio scaled by 100 with up to ±1 jitter unless invincible. 320
 			// fills the gauge, so a ratio of 1.6 gives 160 and a half fill. The speed label shows
 			// the same jittered number.
-			float num = Player.getRatio() * 100f + ((!Player.invincible) ? UnityEngine.Random.Range(-1f, 1f) : 0f);
-			float fillAmount = num / 320f;
+			float speed = Player.getRatio() * 100f + (Player.invincible ? 0f : Random.Range(-1f, 1f));
+			float fillAmount = speed / 320f;
 			this.left_Fill.fillAmount = fillAmount;
 			this.right_Fill.fillAmount = fillAmount;
 			this.score_label.text = Player.getCurScore().ToString();
 			this.time_label.text = this.str_time;
 			this.coin_label.text = "x" + Player.coins;
-			this.speed_label.text = Mathf.Round(num).ToString();
+			this.speed_label.text = Mathf.Round(speed).ToString();
 		}
 		if (Player.gameState == Constant.State_Pause)
 		{
 			Player.time_pause += Time.deltaTime;
 		}
 		// Each life is a third, so 3 lives give 0.999.
-		this.life_Fill.fillAmount = (float)Player.life * 0.333f;
+		this.life_Fill.fillAmount = Player.life * 0.333f;
 		this.showIcon();
 	}
 
@@ -404,7 +355,6 @@ public class MainGameUI : MonoBehaviour
 		this.readyPanel.SetActiveRecursively(false);
 		Player.gameTime = Time.time;
 		Player.gameState = Constant.State_Normal;
-		yield break;
 	}
 
 	public void gameOver()
@@ -420,34 +370,34 @@ public class MainGameUI : MonoBehaviour
 	/// </summary>
 	public void showIcon()
 	{
-		float num = 0f;
-		float num2 = 0f;
-		float num3 = 0f;
-		float num4 = 0f;
-		float num5 = 0f;
+		float elapsed_yinshen = 0f;
+		float elapsed_xitie = 0f;
+		float elapsed_jiasu = 0f;
+		float elapsed_bianshen = 0f;
+		float elapsed_transf = 0f;
 		if (Player.gameState == Constant.State_Pause)
 		{
-			num = Time.time - Player.powerupTime_yinshen - Player.time_pause;
-			num2 = Time.time - Player.powerupTime_xitie - Player.time_pause;
-			num3 = Time.time - Player.powerupTime_jiasu - Player.time_pause;
-			num4 = Time.time - Player.powerupTime_bianshen - Player.time_pause;
-			num5 = Time.time - Player.powerupTime_transf - Player.time_pause;
+			elapsed_yinshen = Time.time - Player.powerupTime_yinshen - Player.time_pause;
+			elapsed_xitie = Time.time - Player.powerupTime_xitie - Player.time_pause;
+			elapsed_jiasu = Time.time - Player.powerupTime_jiasu - Player.time_pause;
+			elapsed_bianshen = Time.time - Player.powerupTime_bianshen - Player.time_pause;
+			elapsed_transf = Time.time - Player.powerupTime_transf - Player.time_pause;
 		}
 		if (Player.gameState == Constant.State_Normal)
 		{
-			num = Time.time - Player.powerupTime_yinshen;
-			num2 = Time.time - Player.powerupTime_xitie;
-			num3 = Time.time - Player.powerupTime_jiasu;
-			num4 = Time.time - Player.powerupTime_bianshen;
-			num5 = Time.time - Player.powerupTime_transf;
+			elapsed_yinshen = Time.time - Player.powerupTime_yinshen;
+			elapsed_xitie = Time.time - Player.powerupTime_xitie;
+			elapsed_jiasu = Time.time - Player.powerupTime_jiasu;
+			elapsed_bianshen = Time.time - Player.powerupTime_bianshen;
+			elapsed_transf = Time.time - Player.powerupTime_transf;
 		}
 		if (Player.powerupTime_yinshen != 0f)
 		{
-			if (num > 0f && num <= 15f)
+			if (elapsed_yinshen > 0f && elapsed_yinshen <= 15f)
 			{
 				// 15-second power-ups show steadily until 11 s, then blink in half-second steps:
 				// off 11–11.5, on 11.5–12, off 12–12.5, and so on until 15.
-				if ((num > 14.5 && num <= 15f) || (num >= 13.5 && num <= 14f) || (num >= 12.5 && num <= 13f) || (num >= 11.5 && num <= 12f) || (num >= 0f && num < 11f))
+				if ((elapsed_yinshen > 14.5 && elapsed_yinshen <= 15f) || (elapsed_yinshen >= 13.5 && elapsed_yinshen <= 14f) || (elapsed_yinshen >= 12.5 && elapsed_yinshen <= 13f) || (elapsed_yinshen >= 11.5 && elapsed_yinshen <= 12f) || (elapsed_yinshen >= 0f && elapsed_yinshen < 11f))
 				{
 					this.itemIcon1.SetActiveRecursively(true);
 				}
@@ -464,9 +414,9 @@ public class MainGameUI : MonoBehaviour
 		}
 		if (Player.powerupTime_xitie != 0f)
 		{
-			if (num2 > 0f && num2 <= 15f)
+			if (elapsed_xitie > 0f && elapsed_xitie <= 15f)
 			{
-				if ((num2 > 14.5 && num2 <= 15f) || (num2 >= 13.5 && num2 <= 14f) || (num2 >= 12.5 && num2 <= 13f) || (num2 >= 11.5 && num2 < 12f) || (num2 >= 0f && num2 < 11f))
+				if ((elapsed_xitie > 14.5 && elapsed_xitie <= 15f) || (elapsed_xitie >= 13.5 && elapsed_xitie <= 14f) || (elapsed_xitie >= 12.5 && elapsed_xitie <= 13f) || (elapsed_xitie >= 11.5 && elapsed_xitie < 12f) || (elapsed_xitie >= 0f && elapsed_xitie < 11f))
 				{
 					this.itemIcon2.SetActiveRecursively(true);
 				}
@@ -483,9 +433,9 @@ public class MainGameUI : MonoBehaviour
 		}
 		if (Player.powerupTime_jiasu != 0f)
 		{
-			if (num3 > 0f && num3 <= 15f)
+			if (elapsed_jiasu > 0f && elapsed_jiasu <= 15f)
 			{
-				if ((num3 > 14.5 && num3 <= 15f) || (num3 >= 13.5 && num3 <= 14f) || (num3 >= 12.5 && num3 <= 13f) || (num3 >= 11.5 && num3 <= 12f) || (num3 >= 0f && num3 < 11f))
+				if ((elapsed_jiasu > 14.5 && elapsed_jiasu <= 15f) || (elapsed_jiasu >= 13.5 && elapsed_jiasu <= 14f) || (elapsed_jiasu >= 12.5 && elapsed_jiasu <= 13f) || (elapsed_jiasu >= 11.5 && elapsed_jiasu <= 12f) || (elapsed_jiasu >= 0f && elapsed_jiasu < 11f))
 				{
 					this.itemIcon3.SetActiveRecursively(true);
 				}
@@ -504,9 +454,9 @@ public class MainGameUI : MonoBehaviour
 		{
 			// This one lasts 8 s and starts blinking at 4 s. The magnet icon and police stay
 			// hidden while it runs.
-			if (num4 > 0f && num4 <= 8f)
+			if (elapsed_bianshen > 0f && elapsed_bianshen <= 8f)
 			{
-				if ((num4 > 7.5 && num4 <= 8f) || (num4 >= 6.5 && num4 <= 7f) || (num4 >= 5.5 && num4 <= 6f) || (num4 >= 4.5 && num4 <= 5f) || (num4 >= 0f && num4 < 4f))
+				if ((elapsed_bianshen > 7.5 && elapsed_bianshen <= 8f) || (elapsed_bianshen >= 6.5 && elapsed_bianshen <= 7f) || (elapsed_bianshen >= 5.5 && elapsed_bianshen <= 6f) || (elapsed_bianshen >= 4.5 && elapsed_bianshen <= 5f) || (elapsed_bianshen >= 0f && elapsed_bianshen < 4f))
 				{
 					this.itemIcon2.SetActiveRecursively(false);
 					this.itemIcon4.SetActiveRecursively(true);
@@ -537,11 +487,11 @@ public class MainGameUI : MonoBehaviour
 		}
 		if (Player.powerupTime_transf != 0f)
 		{
-			if (num5 > 0f && num5 <= 15f)
+			if (elapsed_transf > 0f && elapsed_transf <= 15f)
 			{
 				// The jeep replaces the selected car only in the shown phases, so the car blinks
 				// along with the icon.
-				if ((num5 > 14.5 && num5 <= 15f) || (num5 >= 13.5 && num5 <= 14f) || (num5 >= 12.5 && num5 <= 13f) || (num5 >= 11.5 && num5 <= 12f) || (num5 >= 0f && num5 < 11f))
+				if ((elapsed_transf > 14.5 && elapsed_transf <= 15f) || (elapsed_transf >= 13.5 && elapsed_transf <= 14f) || (elapsed_transf >= 12.5 && elapsed_transf <= 13f) || (elapsed_transf >= 11.5 && elapsed_transf <= 12f) || (elapsed_transf >= 0f && elapsed_transf < 11f))
 				{
 					this.itemIcon5.SetActiveRecursively(true);
 					Player.jeep.SetActiveRecursively(true);
@@ -574,41 +524,34 @@ public class MainGameUI : MonoBehaviour
 	/// </summary>
 	public void showTime()
 	{
-		int num = (int)Player.time;
-		string text;
-		if (num / 3600 < 10)
+		int totalSeconds = (int)Player.time;
+		string hours;
+		if (totalSeconds / 3600 < 10)
 		{
-			text = "0" + num / 3600;
+			hours = "0" + totalSeconds / 3600;
 		}
 		else
 		{
-			text = string.Empty + num / 3600;
+			hours = "" + totalSeconds / 3600;
 		}
-		string text2;
-		if (num / 60 % 60 < 10)
+		string minutes;
+		if (totalSeconds / 60 % 60 < 10)
 		{
-			text2 = "0" + num / 60 % 60;
-		}
-		else
-		{
-			text2 = string.Empty + num / 60 % 60;
-		}
-		string text3;
-		if (num % 60 < 10)
-		{
-			text3 = "0" + num % 60;
+			minutes = "0" + totalSeconds / 60 % 60;
 		}
 		else
 		{
-			text3 = string.Empty + num % 60;
+			minutes = "" + totalSeconds / 60 % 60;
 		}
-		this.str_time = string.Concat(new string[]
+		string seconds;
+		if (totalSeconds % 60 < 10)
 		{
-			text,
-			":",
-			text2,
-			":",
-			text3
-		});
+			seconds = "0" + totalSeconds % 60;
+		}
+		else
+		{
+			seconds = "" + totalSeconds % 60;
+		}
+		this.str_time = hours + ":" + minutes + ":" + seconds;
 	}
 }
