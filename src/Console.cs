@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Console : MonoBehaviour {
 	
-	private GameObject _gameObejct;
+	private GameObject _gameObject;
 	private static float frames = 0;
 
 	private static float timeleft;

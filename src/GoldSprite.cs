@@ -19,9 +19,9 @@ public class GoldSprite : MonoBehaviour {
 	void Update () {
 		vA = new Vector2(guiTexture.pixelInset.x,guiTexture.pixelInset.y);
 		Vector2 vC = Vector2.Lerp(vA,vB,Time.deltaTime*2);
-		float widthNem=guiTexture.pixelInset.width+0.5f;
+		float widthNum=guiTexture.pixelInset.width+0.5f;
 		float heightNum=guiTexture.pixelInset.height+0.5f;
-		guiTexture.pixelInset = new Rect(vC.x,vC.y,widthNem,heightNum);
+		guiTexture.pixelInset = new Rect(vC.x,vC.y,widthNum,heightNum);
 		if(_color.a >= 1)alphaNum = -1;
 		_color.a +=0.03f*alphaNum;
 		guiTexture.color = _color;

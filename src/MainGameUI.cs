@@ -125,7 +125,7 @@ public class MainGameUI : MonoBehaviour
 	private void onResumeClick()
 	{
 		Player.gameState = Constant.State_Normal;
-		this.gameResurm();
+		this.gameResume();
 	}
 
 	/// <summary>
@@ -228,7 +228,7 @@ public class MainGameUI : MonoBehaviour
 	/// counts. A start at 100 with a pause from 103 to 110 becomes 107, giving 4 seconds elapsed at
 	/// 111. The value Update accumulates while paused is replaced here.
 	/// </summary>
-	private void gameResurm()
+	private void gameResume()
 	{
 		this.pausePanel.SetActiveRecursively(false);
 		Player.time_pause = Time.time - Player.time_pause_start;

@@ -34,24 +34,24 @@ public class Move : MonoBehaviour {
 			// Enemies drive forward by themselves; an ID outside 0..5 keeps a factor of 0 and
 			// stands still.
 			if(!isSleep && _transform.tag == "Enemy"){
-				float speedFactory = 0;
+				float speedFactor = 0;
 				// 1号 - 0.85;
 				if(_transform.GetComponent<EnemyAI>().ID == 0)
-					speedFactory =0.85f;
+					speedFactor =0.85f;
 				if(_transform.GetComponent<EnemyAI>().ID == 1)
-					speedFactory =0.85f;
+					speedFactor =0.85f;
 				if(_transform.GetComponent<EnemyAI>().ID == 2)
-					speedFactory =0.9f;
+					speedFactor =0.9f;
 				if(_transform.GetComponent<EnemyAI>().ID == 3)
-					speedFactory =0.85f;
+					speedFactor =0.85f;
 				if(_transform.GetComponent<EnemyAI>().ID == 4)
-					speedFactory =0.9f;
+					speedFactor =0.9f;
 				if(_transform.GetComponent<EnemyAI>().ID == 5)
-					speedFactory =0.9f;
+					speedFactor =0.9f;
 				
 				// The step is per frame, not scaled by deltaTime. Example: speed 90 and factor
 				// 0.85 give 90*0.04*0.85 = 3.06 units per frame.
-				float Z = _transform.position.z + speed * 0.04f * speedFactory ;
+				float Z = _transform.position.z + speed * 0.04f * speedFactor ;
 				_transform.position = new Vector3(_transform.position.x ,_transform.position.y,Z);
 			}
 		}

@@ -8,12 +8,12 @@ public class Test : MonoBehaviour
 {
 		public bool isBonus = false;
 		public int BonusType = 1;
-		private GameObject _gameObejct;
+		private GameObject _gameObject;
 		private void Awake ()
 		{
 				// Forced to a trigger so contacts arrive through OnTriggerEnter.
 				collider.isTrigger = true;
-				_gameObejct = gameObject;
+				_gameObject = gameObject;
 		}
 	
 		private IEnumerator OnTriggerEnter (Collider other)
@@ -22,11 +22,11 @@ public class Test : MonoBehaviour
 				if (other.gameObject.tag == "Player") {
 						// Police hit costs a life even with a power-up. The loop runs 45 steps,
 						// shifting the player 4.5 sideways and 11.25 forward in total.
-						if (_gameObejct.tag == "Police") {
+						if (_gameObject.tag == "Police") {
 								print ("Player.life 1: " + Player.life);
 								// +1 when the player is right of this car, so the player is pushed
 								// further to that side.
-								int flag = other.gameObject.transform.position.x > _gameObejct.transform.position.x ? 1 : -1;
+								int flag = other.gameObject.transform.position.x > _gameObject.transform.position.x ? 1 : -1;
 								Player.life--;
 								Pause.Begin ();
 								for (int i = 0; i < 360; i += 8) {
@@ -47,29 +47,29 @@ public class Test : MonoBehaviour
 								print ("Player.life 2: " + Player.life);
                                 Player.life--;
 								Pause.Begin ();
-                                StartCoroutine(CollideAnimation (other.gameObject, _gameObejct));
+                                StartCoroutine(CollideAnimation (other.gameObject, _gameObject));
 								// Runs after the coroutine's first step, which stops at its first
 								// yield.
-								_gameObejct.GetComponent<Move> ().isSleep = true;
+								_gameObject.GetComponent<Move> ().isSleep = true;
 								yield break;
 						} else if (Player.powerup_invincible) {
 								// The invincible jeep knocks the car away without losing a life.
-								StartCoroutine (collideAnimation (other.gameObject, _gameObejct));
+								StartCoroutine (collideAnimation (other.gameObject, _gameObject));
 								yield break;
 						}
 			
 				} else if (checkIsEnemy (other.gameObject)) {
-						_gameObejct.GetComponent<Move> ().isSleep = true;
+						_gameObject.GetComponent<Move> ().isSleep = true;
 						// Each enemy gets its own trigger call, so both enemies in a collision are
 						// reset.
-						EnemyManager.ResetEnemy (_gameObejct);
+						EnemyManager.ResetEnemy (_gameObject);
 				}
 		}
 
 		private bool checkIsEnemy(GameObject other)
 		{
 				// Both sides must be tagged Enemy, so police never count.
-				if (other.tag == "Enemy" && this._gameObejct.tag == "Enemy") {
+				if (other.tag == "Enemy" && this._gameObject.tag == "Enemy") {
 						return true;
 				}
 				return false;
