@@ -60,7 +60,7 @@ public class EnemyManager : MonoBehaviour {
 		enemy.collider.enabled = true;
 		enemy.GetComponent<Move>().isSleep = false;
 		enemy.transform.position = GetPosition(enemy.GetComponent<EnemyAI>().ID);
-		enemy.transform.transform.rotation = Quaternion.Euler(270,180,0);
+		enemy.transform.rotation = Quaternion.Euler(270,180,0);
 		if(Random.Range(0, 2) == 1)
 		{
 			enemy.GetComponent<EnemyAI>().targetPos = Random.Range(-31f , 32f);

@@ -16,7 +16,7 @@ public class Player : MonoBehaviour
 	public static int coins = 0;
 	public static int items = 0;
 	public static float ratio = 0.1f; // run ratio
-	public static int gameState = 1; // game state
+	public static int gameState = Constant.State_Normal; // game state
 	public static bool isSleep = false;
 	
 	public static float gameTime = 0f;
@@ -205,12 +205,10 @@ public class Player : MonoBehaviour
 			}
 			if (invincible) {
 				//无敌闪烁效果
-				float tempTime = 0f;
-				tempTime = Time.time;
 				bool visible = false;
 				// Floor(t*80) % 8 == 0 shows the mesh for one step of 12.5 ms in every eight,
 				// which gives a rapid flicker.
-				if (Mathf.Floor (tempTime * 8 * 10) % 8 == 0) {
+				if (Mathf.Floor (Time.time * 8 * 10) % 8 == 0) {
 					visible = true;
 				}
 				if (isActive)
@@ -224,13 +222,10 @@ public class Player : MonoBehaviour
 	void updatePowerup ()
 	{
 		if (powerup_invisible) {
-			float tempTime = 0f;
-			tempTime = Time.time;
-			
 			bool visible = false;
 			// At 20 steps per second, the mesh is hidden one step in five: 50 ms out of every 250
 			// ms.
-			if (!(Mathf.Floor (tempTime * 20) % 5 == 0)) {
+			if (!(Mathf.Floor (Time.time * 20) % 5 == 0)) {
 				visible = true;
 			}
 			if (isActive)
@@ -294,11 +289,9 @@ public class Player : MonoBehaviour
 	// 加速时间
 	public static float getTimeDelea ()
 	{
-		float temp;
-		
 		// Grows by 0.02 per second since gameTime and is clamped to 1..2, so it reaches 2 after
 		// 100 seconds.
-		temp = (Time.time - gameTime - Player.time_pause) * 0.02f;
+		float temp = (Time.time - gameTime - Player.time_pause) * 0.02f;
 		if (temp < 1)
 			temp = 1;
 		if (temp > 2)
