@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Parent game objects to child game objects.
+/// Equips the listed items on start.
 /// </summary>
 
 [AddComponentMenu("NGUI/Examples/Equip Items")]
